@@ -199,10 +199,12 @@ namespace CYMENEX.VerseeZ152
 		}
 
 		/// <summary>
-		/// OK starts the fade-out instead of closing at once.
+		/// OK starts the fade-out instead of closing at once, and ends a fade-in that is still
+		/// running, which would otherwise undo each step of the fade-out.
 		/// </summary>
 		private void butOK_Click(object sender, System.EventArgs e)
 		{
+			this.timerOpacity.Enabled = false;
 			this.timerClose.Enabled = true;
 		}
 	}

@@ -11,8 +11,6 @@ namespace CYMENEX.VerseeZ152
 	/// </summary>
 	public class ClientDataAccess
 	{
-		private OleDbConnection dbConnection = new OleDbConnection();
-		private OleDbCommand dbCommand = new OleDbCommand();
 		private ZipFile zipFile;
 
 		private Settings s = new Settings();

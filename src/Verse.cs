@@ -48,9 +48,8 @@ namespace CYMENEX.VerseeZ152
             // fourth colon stays inside the last part and makes int.Parse throw.
             split = verse.Split(delimiter, 3);
             int numsplit = split.Length - 1;
-            // With no colon, the verse end is read from the loaded data, so scripture must already
-            // hold rows for this book. Before TestVerse or getScripture has loaded it, scripture
-            // is null and this throws.
+            // With no colon, the verse end is the chapter's last verse in the book's data for the
+            // chosen translation.
             if (numsplit == 0)  //1 Corinthians 13 ... this is just the book and chapter with no verse reference ... Returns the whole chapter
             {
                 parseChapBook(verse);
@@ -483,9 +482,9 @@ namespace CYMENEX.VerseeZ152
                 log.logError(message);
                 return true;
             }
-            // Only same-chapter ranges are ordered here. A start chapter after the end chapter
-            // passes, and the key range then selects no rows.
-            if (chapterStart == chapterEnd && verseStart > verseEnd)
+            // The range is ordered on its keys, so an end before the start is refused within a
+            // chapter and across chapters.
+            if (versekeystart > versekeyend)
             {
                 message = "Invalid ending verse must be greater than the starting verse";
                 log.logError(message);
@@ -535,7 +534,8 @@ namespace CYMENEX.VerseeZ152
         {
             int vs = 0;
             // The whole-chapter case uses the last verse number present in the data for
-            // chapterEnd.
+            // chapterEnd, so the book's data is loaded first.
+            scripture = cda.getScriptureDataSet(translation,book);
             vs = (int)scripture.Scripture.Compute("MAX(Verse)", "Trans = '" + escapeFilterValue(translation) + "' AND Book = '" + escapeFilterValue(book) + "' AND Chapter=" + chapterEnd);
             verseEnd = vs;
         }
