@@ -160,7 +160,7 @@ namespace VerseeZ.Tests
 			{
 				if (form is ControlPanel)
 				{
-					foreach (string[] entry in entries.ToArray())
+					for (int tries = entries.Count; tries > 0; tries--)
 						Find<Button>(form, "btnRegister").PerformClick();
 					registerShown = Find<Button>(form, "btnRegister").Visible;
 					return false;

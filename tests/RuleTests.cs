@@ -80,7 +80,8 @@ namespace VerseeZ.Tests
 			host.Type("John 1:3");
 			Assert.Equal(first + "All things were made by him; and without him was not any thing made that was made.", host.Text);
 			Assert.Equal(host.Text.Length, host.Word.Selection.Start);
-			Assert.Equal(new object[] { font.Name, 10f, 1, 0 }, new object[] { host.Word.ActiveDocument.Content.Font.Name, host.Word.ActiveDocument.Content.Font.Size, host.Word.ActiveDocument.Content.Font.Bold, host.Word.ActiveDocument.Content.Font.Superscript });
+			Microsoft.Office.Interop.Word.Font wordFont = host.Word.ActiveDocument.Content.Font;
+			Assert.Equal(new object[] { font.Name, 10f, 1, 0 }, new object[] { wordFont.Name, wordFont.Size, wordFont.Bold, wordFont.Superscript });
 		}
 	}
 }
