@@ -32,6 +32,7 @@ namespace CYMENEX.VerseeZ152
 				Stream s =  zipFile.GetInputStream(ze);
 				TransDataSet transDataSet = new TransDataSet();
 				transDataSet.ReadXml (s);
+				s.Close();
 				return transDataSet;
 			}
 			catch (Exception e)
@@ -56,6 +57,7 @@ namespace CYMENEX.VerseeZ152
 				Stream s = zipFile.GetInputStream(ze);
 				ScriptureDataSet scriptureText = new ScriptureDataSet();
 				scriptureText.ReadXml(s);
+				s.Close();
 				return scriptureText;
 			}
 			catch (Exception e)

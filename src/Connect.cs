@@ -169,6 +169,7 @@ namespace CYMENEX.VerseeZ152
 
 			cp.Location = new System.Drawing.Point(x,y);
 			cp.ShowDialog();
+			cp.Dispose();
 		}
 
 		// Called when the verse combo box gets input.

@@ -42,6 +42,7 @@ namespace CYMENEX.VerseeZ152
                 // The selection's range is used so that text is inserted where the user's cursor
                 // is.
                 wrdRange = oWord.Selection.Range;
+                newLoc = wrdRange.End;
                 if (bln_ufont)
                 {
                     wrdRange.Font.Name = font.Name;
@@ -63,9 +64,6 @@ namespace CYMENEX.VerseeZ152
                     if (bln_marker && verse == "1")
                     {
                         wrdRange.InsertAfter("\n" + chap);
-                        // Three Grow calls here are matched by three Shrink calls below, so the
-                        // size returns to its earlier value for the following text.
-                        wrdRange.Font.Grow(); wrdRange.Font.Grow(); wrdRange.Font.Grow();
                         if (bln_ufont)
                         {
                             wrdRange.Font.Name = font.Name;
@@ -78,6 +76,10 @@ namespace CYMENEX.VerseeZ152
                                 wrdRange.Font.Underline = WdUnderline.wdUnderlineNone;
                             wrdRange.Font.Size = font.Size;
                         }
+                        // Three Grow calls here, after the stored size is set, are matched by
+                        // three Shrink calls below, so the size returns to its earlier value for
+                        // the following text.
+                        wrdRange.Font.Grow(); wrdRange.Font.Grow(); wrdRange.Font.Grow();
                         wrdRange.Font.Bold = boolConvert(true);
                         // Each collapse to the end makes the next InsertAfter and its formatting
                         // apply only to new text, not to text already written.
@@ -126,7 +128,7 @@ namespace CYMENEX.VerseeZ152
                     wrdRange.Font.Superscript = boolConvert(false);
                     // The end is recorded before collapsing so the cursor can be placed after the
                     // last inserted text. If dr is empty and no citation is written, newLoc stays
-                    // 0 and the cursor moves to the start of the document.
+                    // where the cursor was.
                     newLoc = wrdRange.End; //This is necessary to set the selection area of the doc in Word
                     wrdRange.Collapse(ref wdCollapseEnd);
                 }
