@@ -123,7 +123,6 @@ namespace CYMENEX.VerseeZ152
 		public void OnBeginShutdown(ref System.Array custom)
 		{
 		   	
-			object missing = System.Reflection.Missing.Value;
 			try 
 			{
 				// The toolbar position is read before the bar is deleted below, because it cannot
@@ -221,8 +220,6 @@ namespace CYMENEX.VerseeZ152
 		// Called when the translation combo box is changed.
 		private void oCtlTransInpCmb_Change(Microsoft.Office.Core.CommandBarComboBox Ctrl)
 		{
-			int i = Ctrl.ListIndex;
-			string testout = i.ToString();
 			// The chosen translation is saved as the default and also applied to the current verse
 			// object at once.
 			settings.setDefaultTranslation (Ctrl.Text);
