@@ -13,13 +13,13 @@ namespace CYMENEX.VerseeZ152
 	{
 		private ZipFile zipFile;
 
-		private Settings s = new Settings();
+		private Settings settings = new Settings();
 
 		public ClientDataAccess()
 		{
 			// The archive is opened here and kept for the object's lifetime, so a missing
 			// VerseeZ.dat fails at construction, not in the getters.
-			zipFile = new ZipFile(s.getPath() + "\\VerseeZ.dat");
+			zipFile = new ZipFile(settings.getPath() + "\\VerseeZ.dat");
 		}
 
 		public TransDataSet getTransDataSet ()

@@ -9,7 +9,7 @@ namespace CYMENEX.VerseeZ152
 	public class ErrorLog
 	{
 		private string logName;
-		private Settings s = new Settings();
+		private Settings settings = new Settings();
 		
 		public ErrorLog(string pLogName)
 		{
@@ -20,9 +20,9 @@ namespace CYMENEX.VerseeZ152
 		{
 			// When logging is on, the file in the settings path is opened for append and closed
 			// after each message.
-			if (s.getLogSetting())
+			if (settings.getLogSetting())
 			{
-				StreamWriter streamWriter = new StreamWriter (s.getPath() + "\\" + logName, true);
+				StreamWriter streamWriter = new StreamWriter (settings.getPath() + "\\" + logName, true);
 				streamWriter.WriteLine (DateTime.Now.ToString() + " *** " + errorMessage);
 				streamWriter.Close();
 			}

@@ -546,7 +546,7 @@ namespace CYMENEX.VerseeZ152
         /// </summary>
         public ArrayList getTranslations()
         {
-            ArrayList aa = new ArrayList();
+            ArrayList translations = new ArrayList();
             trans = cda.getTransDataSet();
             if (trans.Trans != null)
             {
@@ -554,11 +554,11 @@ namespace CYMENEX.VerseeZ152
                 {
                     foreach (DataRow dr in trans.Trans.Rows)
                     {
-                        aa.Add(new Translation(dr["TranslationKEY"].ToString(), dr["Description"].ToString()));
+                        translations.Add(new Translation(dr["TranslationKEY"].ToString(), dr["Description"].ToString()));
                     }
                 }
             }
-            return aa;
+            return translations;
         }
 
         public string Translation
