@@ -7,8 +7,8 @@ using Xunit;
 namespace VerseeZ.Tests
 {
 	/// <summary>
-	/// The rules that the jobs rest on: the reference forms, the citation, TestVerse's messages and
-	/// the options that shape an insertion.
+	/// The rules that the add-in's features rest on: the reference forms, the citation, TestVerse's
+	/// messages and the options that shape an insertion.
 	/// </summary>
 	public class RuleTests : AddInTest
 	{

@@ -12,9 +12,9 @@ using Xunit;
 namespace VerseeZ.Tests
 {
 	/// <summary>
-	/// One test for each job in the plan, through the add-in as Word loads it.
+	/// One test for each thing the add-in does, through the add-in as Word loads it.
 	/// </summary>
-	public class JobTests : AddInTest
+	public class FeatureTests : AddInTest
 	{
 		private const string John316 = "For God so loved the world, that he gave his only begotten Son, that whosoever believeth in him should not perish, but have everlasting life.";
 
